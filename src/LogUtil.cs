@@ -1,5 +1,8 @@
 using log4net;
 
+// log4net の設定ファイル (出力フォルダの log4net.config) を読み込みます。
+[assembly: log4net.Config.XmlConfigurator(ConfigFile = "log4net.config")]
+
 namespace TcpTester
 {
     /// <summary>
