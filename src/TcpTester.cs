@@ -481,8 +481,12 @@ namespace TcpTester
                 }
 
                 // pasteData writes starting at the current cell, so the current cell is moved to
-                // column 1 of the edited row first. pasteData then moves it down a row.
+                // column 1 of the edited row first. pasteData then moves it down a row. Moving it
+                // ends an edit still in progress, which commits this cell again and raises this
+                // event once more, so the flag is set around the move.
+                this.isStopEncoding = true;
                 dgvList.CurrentCell = dgvList.Rows[e.RowIndex].Cells[e.ColumnIndex + 1];
+                this.isStopEncoding = false;
 
                 // Ascii値からHEX値へ変換
                 if (dgvList.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null)

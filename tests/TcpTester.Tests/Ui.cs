@@ -38,6 +38,29 @@ namespace TcpTester.Tests
             return true;
         }
 
+        public static string Status(Form form)
+        {
+            return Get<TextBox>(form, "txtStatus").Text;
+        }
+
+        /// <summary>Types text into a cell's editor and presses Enter, which moves down a row.</summary>
+        public static void Type(Form form, int row, int column, string text)
+        {
+            DataGridView grid = Get<DataGridView>(form, "dgvList");
+            grid.CurrentCell = grid.Rows[row].Cells[column];
+            grid.BeginEdit(true);
+            ((TextBox)grid.EditingControl).SelectedText = text;
+            grid.CurrentCell = grid.Rows[row + 1].Cells[column];
+        }
+
+        /// <summary>Types ASCII text into a row's column 0, then selects the row's first hex cell.</summary>
+        public static void TypeRow(Form form, int row, string ascii)
+        {
+            Type(form, row, 0, ascii);
+            DataGridView grid = Get<DataGridView>(form, "dgvList");
+            grid.CurrentCell = grid.Rows[row].Cells[1];
+        }
+
         /// <summary>A new main window from the default settings, shown.</summary>
         public static TcpTester NewWindow()
         {
