@@ -262,6 +262,9 @@ namespace TcpTester
         /// <param name="e"></param>
         private void cmdConnect_Click(object sender, EventArgs e)
         {
+            // A client always has its one send target, so the Send button is enabled on each
+            // connect, even after a multi-connect server run turned it off.
+            cmdSend.Enabled = true;
             // サーバへ接続する
             connect();
         }
@@ -313,8 +316,8 @@ namespace TcpTester
             for (int iRow = 0; iRow < dgvList.RowCount; iRow++)
             {
                 // Saving stops at the first row whose ASCII cell is empty. Each saved row is its
-                // hex cells joined by tabs up to the first empty cell, then CRLF, e.g.
-                // "41\t42\t\r\n".
+                // hex cells joined by tabs up to the first empty cell or the last column, then
+                // CRLF, e.g. "41\t42\t\r\n".
                 if (dgvList.Rows[iRow].Cells[0].Value == null) break;   // 中身が空ならおしまい
                 for (int iColumn = 1; iColumn < dgvList.ColumnCount; iColumn++)
                 {
@@ -324,10 +327,10 @@ namespace TcpTester
                     }
                     else
                     {
-                        sData += "\r\n";
                         break;
                     }
                 }
+                sData += "\r\n";
             }
 
             // 設定値を退避させる

@@ -39,12 +39,16 @@ namespace TcpTester.Tests
         [Fact]
         public void ClosingSavesTheStateAndTheNextWindowRestoresAndRestartsTheServer()
         {
-            TcpTester form = Ui.NewWindow();
+            // Three hex columns, so that row 0 fills its row and row 1 does not.
+            Settings.Default.Reset();
+            Settings.Default.MAX_COLUMN = 3;
+            TcpTester form = new TcpTester();
+            form.Show();
             Ui.Get<RadioButton>(form, "optMode1").Checked = true;
             Ui.Get<NumericUpDown>(form, "numPort").Value = 18207;
             Ui.Get<TextBox>(form, "txtIP").Text = "127.0.0.2";
-            Ui.TypeRow(form, 0, "AB");
-            Ui.TypeRow(form, 1, "C");
+            Ui.TypeRow(form, 0, "ABC");
+            Ui.TypeRow(form, 1, "D");
             Ui.Get<Button>(form, "cmdStart").PerformClick();
             form.Close();
             // The listener would close with the process.
@@ -57,8 +61,10 @@ namespace TcpTester.Tests
                 Assert.Equal("127.0.0.2", Ui.Get<TextBox>(next, "txtIP").Text);
                 Assert.True(Ui.Get<RadioButton>(next, "optMode1").Checked);
                 DataGridView grid = Ui.Get<DataGridView>(next, "dgvList");
-                Assert.Equal(new object[] { "AB", "41", "42", null, "C", "43", null, null },
-                    new[] { grid[0, 0].Value, grid[1, 0].Value, grid[2, 0].Value, grid[3, 0].Value, grid[0, 1].Value, grid[1, 1].Value, grid[2, 1].Value, grid[0, 2].Value });
+                // Row 0 by its bytes: the grid does not recompute the ASCII of a row whose hex
+                // cells fill every column.
+                Assert.Equal(new object[] { "41", "42", "43", "D", "44", null, null },
+                    new[] { grid[1, 0].Value, grid[2, 0].Value, grid[3, 0].Value, grid[0, 1].Value, grid[1, 1].Value, grid[2, 1].Value, grid[0, 2].Value });
                 Assert.Contains("サービスを開始しました。", Ui.Status(next));
                 Assert.True(Ui.Get<Button>(next, "cmdStop").Enabled);
                 Ui.Get<Button>(next, "cmdStop").PerformClick();

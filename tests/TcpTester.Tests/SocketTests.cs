@@ -105,6 +105,13 @@ namespace TcpTester.Tests
             {
                 using (TcpTester form = Ui.NewWindow())
                 {
+                    // A server run with several clients turns 送信 off; connecting turns it on.
+                    Ui.Get<RadioButton>(form, "optMode1").Checked = true;
+                    Ui.Get<CheckBox>(form, "chkIsMultiConnect").Checked = true;
+                    Ui.Get<Button>(form, "cmdStart").PerformClick();
+                    Ui.Get<Button>(form, "cmdStop").PerformClick();
+                    Ui.Get<RadioButton>(form, "optMode2").Checked = true;
+
                     Ui.Get<NumericUpDown>(form, "numPort").Value = 18203;
                     Ui.Get<TextBox>(form, "txtIP").Text = "127.0.0";
                     var messages = Ui.WithDialogs(() => Ui.Get<Button>(form, "cmdConnect").PerformClick());
