@@ -540,9 +540,9 @@ namespace TcpTester
                 return;
             }
 
-            // Bytes are taken from column 1 up to the first null or blank cell. For example, cells
-            // "41", "42", "" give two bytes. A value of 1 means the row has no bytes.
-            int iFreeIndex = 1;
+            // Bytes are taken from column 1 up to the first null or blank cell, or to the last column.
+            // For example, cells "41", "42", "" give two bytes. A value of 1 means the row has no bytes.
+            int iFreeIndex = dgvList.ColumnCount;
             int iRow = dgvList.CurrentCell.RowIndex;
 
             // データが入っている最後のセルの番号を取得
@@ -1029,7 +1029,8 @@ namespace TcpTester
                     // クライアントにメッセージを送信する場合
                     case CallbackAction.SendMessageToClient:
 
-                        int iFreeIndex = 1;
+                        // A row with no empty cell takes every column.
+                        int iFreeIndex = dgvList.ColumnCount;
                         int iRow = dgvList.CurrentCell.RowIndex;
 
                         // The last row is refused because after sending, the current cell moves

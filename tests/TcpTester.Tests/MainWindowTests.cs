@@ -61,10 +61,8 @@ namespace TcpTester.Tests
                 Assert.Equal("127.0.0.2", Ui.Get<TextBox>(next, "txtIP").Text);
                 Assert.True(Ui.Get<RadioButton>(next, "optMode1").Checked);
                 DataGridView grid = Ui.Get<DataGridView>(next, "dgvList");
-                // Row 0 by its bytes: the grid does not recompute the ASCII of a row whose hex
-                // cells fill every column.
-                Assert.Equal(new object[] { "41", "42", "43", "D", "44", null, null },
-                    new[] { grid[1, 0].Value, grid[2, 0].Value, grid[3, 0].Value, grid[0, 1].Value, grid[1, 1].Value, grid[2, 1].Value, grid[0, 2].Value });
+                Assert.Equal(new object[] { "ABC", "41", "42", "43", "D", "44", null, null },
+                    new[] { grid[0, 0].Value, grid[1, 0].Value, grid[2, 0].Value, grid[3, 0].Value, grid[0, 1].Value, grid[1, 1].Value, grid[2, 1].Value, grid[0, 2].Value });
                 Assert.Contains("サービスを開始しました。", Ui.Status(next));
                 Assert.True(Ui.Get<Button>(next, "cmdStop").Enabled);
                 Ui.Get<Button>(next, "cmdStop").PerformClick();
