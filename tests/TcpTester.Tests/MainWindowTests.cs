@@ -40,10 +40,7 @@ namespace TcpTester.Tests
         public void ClosingSavesTheStateAndTheNextWindowRestoresAndRestartsTheServer()
         {
             // Three hex columns, so that row 0 fills its row and row 1 does not.
-            Settings.Default.Reset();
-            Settings.Default.MAX_COLUMN = 3;
-            TcpTester form = new TcpTester();
-            form.Show();
+            TcpTester form = Ui.NewWindow(3);
             Ui.Get<RadioButton>(form, "optMode1").Checked = true;
             Ui.Get<NumericUpDown>(form, "numPort").Value = 18207;
             Ui.Get<TextBox>(form, "txtIP").Text = "127.0.0.2";

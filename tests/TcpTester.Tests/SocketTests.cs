@@ -5,7 +5,6 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using TcpTester.Properties;
 using Xunit;
 
 namespace TcpTester.Tests
@@ -16,10 +15,7 @@ namespace TcpTester.Tests
         static TcpTester Server(int port, bool multi)
         {
             // Three hex columns, so that the first answer, "123", fills its row.
-            Settings.Default.Reset();
-            Settings.Default.MAX_COLUMN = 3;
-            TcpTester form = new TcpTester();
-            form.Show();
+            TcpTester form = Ui.NewWindow(3);
             Ui.Get<RadioButton>(form, "optMode1").Checked = true;
             Ui.Get<NumericUpDown>(form, "numPort").Value = port;
             Ui.Get<CheckBox>(form, "chkIsMultiConnect").Checked = multi;

@@ -61,10 +61,11 @@ namespace TcpTester.Tests
             grid.CurrentCell = grid.Rows[row].Cells[1];
         }
 
-        /// <summary>A new main window from the default settings, shown.</summary>
-        public static TcpTester NewWindow()
+        /// <summary>A new main window from the default settings with maxColumn hex columns, shown.</summary>
+        public static TcpTester NewWindow(int maxColumn = 100)
         {
             Settings.Default.Reset();
+            Settings.Default.MAX_COLUMN = maxColumn;
             TcpTester form = new TcpTester();
             form.Show();
             return form;
