@@ -892,7 +892,11 @@ namespace TcpTester
                 // socket is closed.
                 execRootThread(CallbackAction.AddLogString, null, "ホスト： " + ((IPEndPoint)(_ClientSoc.Socket.RemoteEndPoint)).Address.ToString() + "から切断されました。");
                 _ClientSoc.Socket.Close();
-                execRootThread(CallbackAction.EnableOperate, null, "False");
+                // With multi-connect the listener keeps running, so the server stays started.
+                if (!(chkIsMultiConnect.Checked && optMode1.Checked))
+                {
+                    execRootThread(CallbackAction.EnableOperate, null, "False");
+                }
                 if (!chkIsMultiConnect.Checked && optMode1.Checked)
                 {
                     // In single-connection mode the listener was closed at accept, so it is
@@ -948,7 +952,10 @@ namespace TcpTester
             {
                 execRootThread(CallbackAction.AddLogString, null, "ホスト： " + ((IPEndPoint)(_ClientSoc.Socket.RemoteEndPoint)).Address.ToString() + "から切断されました。");
                 _ClientSoc.Socket.Close();
-                execRootThread(CallbackAction.EnableOperate, null, "False");
+                if (!(chkIsMultiConnect.Checked && optMode1.Checked))
+                {
+                    execRootThread(CallbackAction.EnableOperate, null, "False");
+                }
             }
 
         }

@@ -74,7 +74,7 @@ namespace TcpTester.Tests
         }
 
         [Fact]
-        public void ServerWithSeveralClientsServesTwoRefusesAThirdAndCannotSend()
+        public void ServerWithSeveralClientsServesTwoRefusesAThirdCannotSendAndStaysStarted()
         {
             using (TcpTester form = Server(18202, true))
             using (TcpClient first = Connect(18202))
@@ -93,6 +93,16 @@ namespace TcpTester.Tests
                 var messages = Ui.WithDialogs(() => Ui.Raise(form, "cmdSend_Click", EventArgs.Empty));
                 Assert.Equal(new[] { "複数接続を受付する際は、送信先が不明なためデータ送信機能が利用できません。" }, messages);
                 Assert.Equal(0, first.Available + second.Available);
+
+                // One client leaving leaves the server started, and its slot takes a new client.
+                first.Close();
+                Assert.True(Ui.WaitFor(() => Ui.Status(form).Contains("切断されました")));
+                using (TcpClient fourth = Connect(18202))
+                {
+                    Assert.Equal("6", Ask(fourth, "C"));
+                    Assert.True(Ui.Get<Button>(form, "cmdStop").Enabled);
+                    Assert.False(Ui.Get<Button>(form, "cmdStart").Enabled);
+                }
                 Ui.Get<Button>(form, "cmdStop").PerformClick();
             }
         }
