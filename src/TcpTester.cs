@@ -900,8 +900,8 @@ namespace TcpTester
                 if (!chkIsMultiConnect.Checked && optMode1.Checked)
                 {
                     // In single-connection mode the listener was closed at accept, so it is
-                    // reopened here to take the next client.
-                    start_Server();
+                    // reopened here, on the UI thread, to take the next client.
+                    this.Invoke(new MethodInvoker(start_Server));
                 }
                 return;
             }
