@@ -16,9 +16,9 @@ namespace TcpTester
         private Label label4;
         private Label label5;
         private Label label6;
-        private NumericUpDown numTimeout_ja;
-        private NumericUpDown numTimeout_en;
-        private NumericUpDown numMC;
+        private NumericUpDown numAckTimeout;
+        private NumericUpDown numUnlockTimeout;
+        private NumericUpDown numMaxClient;
         private NumericUpDown numMaxRow;
         private NumericUpDown numMaxColumn;
         private CheckBox chkStartFormLoad;
@@ -56,9 +56,9 @@ namespace TcpTester
             label4 = new Label();
             label5 = new Label();
             label6 = new Label();
-            numTimeout_ja = new NumericUpDown();
-            numTimeout_en = new NumericUpDown();
-            numMC = new NumericUpDown();
+            numAckTimeout = new NumericUpDown();
+            numUnlockTimeout = new NumericUpDown();
+            numMaxClient = new NumericUpDown();
             numMaxRow = new NumericUpDown();
             numMaxColumn = new NumericUpDown();
             chkStartFormLoad = new CheckBox();
@@ -68,9 +68,9 @@ namespace TcpTester
             cmdOK = new Button();
             cmdCancel = new Button();
             btnClose = new Button();
-            ((System.ComponentModel.ISupportInitialize)(this.numTimeout_ja)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.numTimeout_en)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.numMC)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numAckTimeout)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numUnlockTimeout)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numMaxClient)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.numMaxRow)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.numMaxColumn)).BeginInit();
             this.SuspendLayout();
@@ -84,24 +84,24 @@ namespace TcpTester
             this.label1.Text = "ACK待ちタイムアウト(ms)：";
             this.label1.TextAlign = ContentAlignment.MiddleRight;
             // 
-            // numTimeout_ja
+            // numAckTimeout
             // 
-            this.numTimeout_ja.Location = new Point(268, 12);
-            this.numTimeout_ja.Maximum = new decimal(new int[] {
+            this.numAckTimeout.Location = new Point(268, 12);
+            this.numAckTimeout.Maximum = new decimal(new int[] {
             60000,
             0,
             0,
             0});
-            this.numTimeout_ja.Minimum = new decimal(new int[] {
+            this.numAckTimeout.Minimum = new decimal(new int[] {
             1,
             0,
             0,
             0});
-            this.numTimeout_ja.Name = "numTimeout_ja";
-            this.numTimeout_ja.Size = new Size(120, 23);
-            this.numTimeout_ja.TabIndex = 1;
-            this.numTimeout_ja.TextAlign = HorizontalAlignment.Right;
-            this.numTimeout_ja.Value = new decimal(new int[] {
+            this.numAckTimeout.Name = "numAckTimeout";
+            this.numAckTimeout.Size = new Size(120, 23);
+            this.numAckTimeout.TabIndex = 1;
+            this.numAckTimeout.TextAlign = HorizontalAlignment.Right;
+            this.numAckTimeout.Value = new decimal(new int[] {
             5000,
             0,
             0,
@@ -116,24 +116,24 @@ namespace TcpTester
             this.label2.Text = "ロック解除タイムアウト(ms)：";
             this.label2.TextAlign = ContentAlignment.MiddleRight;
             // 
-            // numTimeout_en
+            // numUnlockTimeout
             // 
-            this.numTimeout_en.Location = new Point(268, 42);
-            this.numTimeout_en.Maximum = new decimal(new int[] {
+            this.numUnlockTimeout.Location = new Point(268, 42);
+            this.numUnlockTimeout.Maximum = new decimal(new int[] {
             60000,
             0,
             0,
             0});
-            this.numTimeout_en.Minimum = new decimal(new int[] {
+            this.numUnlockTimeout.Minimum = new decimal(new int[] {
             1,
             0,
             0,
             0});
-            this.numTimeout_en.Name = "numTimeout_en";
-            this.numTimeout_en.Size = new Size(120, 23);
-            this.numTimeout_en.TabIndex = 3;
-            this.numTimeout_en.TextAlign = HorizontalAlignment.Right;
-            this.numTimeout_en.Value = new decimal(new int[] {
+            this.numUnlockTimeout.Name = "numUnlockTimeout";
+            this.numUnlockTimeout.Size = new Size(120, 23);
+            this.numUnlockTimeout.TabIndex = 3;
+            this.numUnlockTimeout.TextAlign = HorizontalAlignment.Right;
+            this.numUnlockTimeout.Value = new decimal(new int[] {
             10000,
             0,
             0,
@@ -148,24 +148,24 @@ namespace TcpTester
             this.label3.Text = "最大クライアント接続数：";
             this.label3.TextAlign = ContentAlignment.MiddleRight;
             // 
-            // numMC
+            // numMaxClient
             // 
-            this.numMC.Location = new Point(268, 72);
-            this.numMC.Maximum = new decimal(new int[] {
+            this.numMaxClient.Location = new Point(268, 72);
+            this.numMaxClient.Maximum = new decimal(new int[] {
             100,
             0,
             0,
             0});
-            this.numMC.Minimum = new decimal(new int[] {
+            this.numMaxClient.Minimum = new decimal(new int[] {
             1,
             0,
             0,
             0});
-            this.numMC.Name = "numMC";
-            this.numMC.Size = new Size(120, 23);
-            this.numMC.TabIndex = 5;
-            this.numMC.TextAlign = HorizontalAlignment.Right;
-            this.numMC.Value = new decimal(new int[] {
+            this.numMaxClient.Name = "numMaxClient";
+            this.numMaxClient.Size = new Size(120, 23);
+            this.numMaxClient.TabIndex = 5;
+            this.numMaxClient.TextAlign = HorizontalAlignment.Right;
+            this.numMaxClient.Value = new decimal(new int[] {
             2,
             0,
             0,
@@ -329,11 +329,11 @@ namespace TcpTester
             this.CancelButton = this.cmdCancel;
             this.ClientSize = new Size(420, 322);
             this.Controls.Add(this.label1);
-            this.Controls.Add(this.numTimeout_ja);
+            this.Controls.Add(this.numAckTimeout);
             this.Controls.Add(this.label2);
-            this.Controls.Add(this.numTimeout_en);
+            this.Controls.Add(this.numUnlockTimeout);
             this.Controls.Add(this.label3);
-            this.Controls.Add(this.numMC);
+            this.Controls.Add(this.numMaxClient);
             this.Controls.Add(this.label4);
             this.Controls.Add(this.numMaxRow);
             this.Controls.Add(this.label5);
@@ -353,9 +353,9 @@ namespace TcpTester
             this.Name = "ConfigForm";
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "設定";
-            ((System.ComponentModel.ISupportInitialize)(this.numTimeout_ja)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.numTimeout_en)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.numMC)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numAckTimeout)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numUnlockTimeout)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numMaxClient)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.numMaxRow)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.numMaxColumn)).EndInit();
             this.ResumeLayout(false);

@@ -16,11 +16,11 @@ namespace TcpTester
             InitializeComponent();
 
             // 設定ファイル値を画面に反映する
-            numTimeout_ja.Value = Settings.Default.ESOCK_ACK_TIMEOUT;
+            numAckTimeout.Value = Settings.Default.ESOCK_ACK_TIMEOUT;
             // Assigning a NumericUpDown Value outside its Minimum or Maximum throws, so a stored
             // value beyond the designer range stops this form from opening.
-            numTimeout_en.Value = Settings.Default.ESOCK_UNLOCK_TIMEOUT;
-            numMC.Value = Settings.Default.MAX_CLIENT_SOCKET;
+            numUnlockTimeout.Value = Settings.Default.ESOCK_UNLOCK_TIMEOUT;
+            numMaxClient.Value = Settings.Default.MAX_CLIENT_SOCKET;
             chkStartFormLoad.Checked = Settings.Default.IS_START_FORMLOAD;
             numMaxRow.Value = Settings.Default.MAX_ROW;
             numMaxColumn.Value = Settings.Default.MAX_COLUMN;
@@ -56,9 +56,9 @@ namespace TcpTester
         {
 
             // The (int) cast truncates any fractional part of the decimal Value.
-            Settings.Default.ESOCK_ACK_TIMEOUT = (int)numTimeout_ja.Value;
-            Settings.Default.ESOCK_UNLOCK_TIMEOUT = (int)numTimeout_en.Value;
-            Settings.Default.MAX_CLIENT_SOCKET = (int)numMC.Value;
+            Settings.Default.ESOCK_ACK_TIMEOUT = (int)numAckTimeout.Value;
+            Settings.Default.ESOCK_UNLOCK_TIMEOUT = (int)numUnlockTimeout.Value;
+            Settings.Default.MAX_CLIENT_SOCKET = (int)numMaxClient.Value;
             Settings.Default.IS_START_FORMLOAD = chkStartFormLoad.Checked;
             Settings.Default.MAX_ROW = (int)numMaxRow.Value;
             Settings.Default.MAX_COLUMN = (int)numMaxColumn.Value;

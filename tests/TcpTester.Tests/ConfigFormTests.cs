@@ -19,7 +19,7 @@ namespace TcpTester.Tests
                 int shownNetwork = -1;
                 var messages = Ui.WithDialogs(() => Ui.Get<Button>(form, "cmdConfig").PerformClick(), dialog =>
                 {
-                    shownTimeout = Ui.Get<NumericUpDown>(dialog, "numTimeout_ja").Value;
+                    shownTimeout = Ui.Get<NumericUpDown>(dialog, "numAckTimeout").Value;
                     shown3E = Ui.Get<CheckBox>(dialog, "chkMode3E").Checked;
                     shownNetwork = Ui.Get<ComboBox>(dialog, "cboNetworkNo").SelectedIndex;
                     Ui.Get<NumericUpDown>(dialog, "numMaxRow").Value = 20;
