@@ -86,10 +86,7 @@ namespace TcpTester
         /// <returns>HEX文字列</returns>
         public static string GetHexStrByByteArray(byte[] bData, int iStartIndex, int iEndIndex)
         {
-            string sRet = "";
-
-            sRet = GetHexStrByByteArray(bData, iStartIndex, iEndIndex, " ");
-            return sRet;
+            return GetHexStrByByteArray(bData, iStartIndex, iEndIndex, " ");
         }
 
         /// <summary>

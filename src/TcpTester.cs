@@ -991,7 +991,7 @@ namespace TcpTester
                         logger.Debug(msg);
                         // ログを画面上に書いていきます
                         // ログサイズを決める
-                        string sLog = DateTime.Now.ToString() + "  :" + msg + "\r\n" + txtStatus.Text; ;
+                        string sLog = DateTime.Now.ToString() + "  :" + msg + "\r\n" + txtStatus.Text;
                         // The newest entry goes first, and the oldest text is cut off once the
                         // length passes the TextBox MaxLength.
                         if (sLog.Length > txtStatus.MaxLength)
@@ -1131,8 +1131,8 @@ namespace TcpTester
             {
                 // "-", ":" and space also separate cells, so "41-42", "41:42" and "41 42" all
                 // paste as two cells.
-                string txt00 = txt.Replace("-", "\t").Replace(":", "\t").Replace(" ", "\t");
-                string[] lineVal = txt00.Split('\t');
+                string tabbedTxt = txt.Replace("-", "\t").Replace(":", "\t").Replace(" ", "\t");
+                string[] lineVal = tabbedTxt.Split('\t');
                 // Blank lines are skipped without using up a row.
                 if (lineVal.Length == 1 && lineVal[0].Length == 0) // そのまま突っ込むとTrimEndしてないから最後に余分な行が増えるので除去
                 {
