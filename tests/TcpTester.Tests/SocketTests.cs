@@ -9,7 +9,7 @@ using Xunit;
 
 namespace TcpTester.Tests
 {
-    /// <summary>The server and client jobs, on loopback, through the main window's buttons.</summary>
+    /// <summary>The server and client modes, on loopback, through the main window's buttons.</summary>
     public class SocketTests
     {
         static TcpTester Server(int port, bool multi)
